@@ -1,0 +1,14 @@
+namespace vneslight
+{
+	public class CPU
+	{
+		public bool irqRequested;
+		public int irqType;
+		
+		public void requestIrq(int type)
+		{
+			irqRequested = true;
+			irqType = type;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+namespace vneslight
+{
+	public class NES
+	{
+		public short[] cpuMem = new short[0x10000];
+		public short[] ppuMem = new short[0x4000];
+		
+		private CPU cpu = new CPU();
+		private ROM rom;
+		private MapperDefault memMapper;
+		
+		public CPU getCpu()
+		{
+			return cpu;
+		}
+		
+		public ROM getRom()
+		{
+			return rom;
+		}
+		
+		public MapperDefault getMemoryMapper()
+		{
+			return memMapper;
+		}
+		
+		public bool loadRom(string fileName)
+		{
+			rom = new ROM();
+			rom.load(fileName);
+			if (!rom.isValid())
+				return false;
+			memMapper = rom.createMapper();
+			memMapper.init(this);
+			memMapper.loadROM(rom);
+			return true;
+		}
+	}
+}
