@@ -3,6 +3,8 @@ namespace vneslight
 	public class MapperDefault
 	{
 		public NES nes;
+		private int joypadKey;
+		private short joypadStrobe;
 		
 		public virtual void init(NES nes)
 		{
@@ -19,10 +21,24 @@ namespace vneslight
 			nes.getCpu().requestIrq(2);
 		}
 		
+		public virtual short load(int address)
+		{
+			// Each read of 0x4016 gives the next pad key, A to Right.
+			if (address == 0x4016)
+				return nes.joy1.getKeyState(joypadKey++ & 7);
+			return nes.cpuMem[address];
+		}
+		
 		public virtual void write(int address, short value)
 		{
-			// Writes to ROM are ignored.
-			if (address < 0x8000)
+			// Writing 1 then 0 to 0x4016 starts the pad at A again; writes to ROM are ignored.
+			if (address == 0x4016)
+			{
+				if (joypadStrobe == 1 && value == 0)
+					joypadKey = 0;
+				joypadStrobe = value;
+			}
+			else if (address < 0x8000)
 				nes.cpuMem[address] = value;
 		}
 		

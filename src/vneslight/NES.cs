@@ -4,6 +4,7 @@ namespace vneslight
 	{
 		public short[] cpuMem = new short[0x10000];
 		public short[] ppuMem = new short[0x4000];
+		public InputHandler joy1;
 		
 		private CPU cpu = new CPU();
 		private ROM rom;
@@ -34,6 +35,22 @@ namespace vneslight
 			memMapper.init(this);
 			memMapper.loadROM(rom);
 			return true;
+		}
+		
+		public short[] stateSave()
+		{
+			short[] state = new short[cpuMem.Length + ppuMem.Length];
+			cpuMem.CopyTo(state, 0);
+			ppuMem.CopyTo(state, cpuMem.Length);
+			return state;
+		}
+		
+		public void stateLoad(ByteBuffer buf)
+		{
+			for (int i = 0; i < cpuMem.Length; i++)
+				cpuMem[i] = buf.readShort();
+			for (int i = 0; i < ppuMem.Length; i++)
+				ppuMem[i] = buf.readShort();
 		}
 	}
 }
