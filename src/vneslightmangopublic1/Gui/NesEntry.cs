@@ -34,11 +34,9 @@ namespace vneslightmangopublic1.Gui
             {
                 if (_name != value)
                 {
-                    // Change events name "Name", not "FileName", so listeners bound to FileName
-                    // get no notice.
-                    NotifyPropertyChanging("Name");
+                    NotifyPropertyChanging("FileName");
                     _name = value;
-                    NotifyPropertyChanged("Name");
+                    NotifyPropertyChanged("FileName");
                 }
             }
         }
