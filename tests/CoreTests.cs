@@ -50,6 +50,20 @@ public class CoreTests
 	}
 	
 	[Fact]
+	public void Mapper0MirrorsSmallRomAndIgnoresRomWrites()
+	{
+		var rom = new byte[16 + 0x4000];
+		new byte[] { (byte)'N', (byte)'E', (byte)'S', 0x1A, 1 }.CopyTo(rom, 0);
+		rom[16] = 7;
+		var nes = new NES();
+		Assert.True(nes.loadRom(Store("mapper0.nes", rom).FullPath));
+		Assert.IsType<MapperDefault>(nes.getMemoryMapper());
+		Assert.Equal(7, nes.cpuMem[0xC000]);
+		nes.getMemoryMapper().write(0x8000, 9);
+		Assert.Equal(7, nes.cpuMem[0x8000]);
+	}
+	
+	[Fact]
 	public void FileWithoutMarkIsNotLoaded()
 	{
 		var rom = Mapper140Rom();
