@@ -16,9 +16,9 @@ public class NesGameTests
 		var mapper = game.nes.getMemoryMapper();
 		mapper.load(0x4016);
 		mapper.write(0x4016, 1);
+		Assert.Equal(0, game.nes.cpuMem[0x4016]);
 		mapper.write(0x4016, 0);
 		Assert.Equal(new short[] { 0x41, 0x40, 0x40, 0x41, 0x40, 0x40, 0x41, 0x40 }, Enumerable.Range(0, 8).Select(i => mapper.load(0x4016)));
-		Assert.Equal(0, game.nes.cpuMem[0x4016]);
 		game.nes.joy1.reset();
 		Assert.Equal(0x40, game.nes.joy1.getKeyState(0));
 	}
