@@ -47,10 +47,7 @@ namespace vneslight
 						// Reads two bytes at a time; a file of odd length makes the last ReadInt16
 						// throw.
 						while(b.BaseStream.Position < b.BaseStream.Length)
-						{
-							short value = b.ReadInt16();
-							byteBuffer.putShort(value);
-						}
+							byteBuffer.putShort(b.ReadInt16());
 					}
 				}
 			}
