@@ -47,9 +47,9 @@ namespace vneslightmangopublic1.Gui
 			get
 			{
 				// Throws if FileName is null.
-				int str = FileName.LastIndexOf('.');
-				if (str != -1)
-					return FileName.Substring(0, FileName.Length - (FileName.Length - str));
+				int dot = FileName.LastIndexOf('.');
+				if (dot != -1)
+					return FileName.Substring(0, dot);
 				return FileName;
 			}
 		}
@@ -157,7 +157,7 @@ namespace vneslightmangopublic1.Gui
 		{
 			get
 			{
-				return System.IO.Path.Combine(IsolatedSaveFilePath, FileName);
+				return Path.Combine(IsolatedSaveFilePath, FileName);
 			}
 		}
 	}
