@@ -50,15 +50,13 @@ namespace vneslightwp7
 			keyMapping[padKey] = kbKeycode;
 		}
 		
-		int i;
-		
 		private void UpdateKeyboard()
 		{
 			keyboardState = Keyboard.GetState();
 						
 			// Only the eight listed keys are refreshed; other slots keep whatever was last written
 			// to them.
-			for (i=0;i<keyboardKeys.Length;i++)
+			for (int i=0;i<keyboardKeys.Length;i++)
 				allKeysState[(int)keyboardKeys[i]] = keyboardState.IsKeyDown(keyboardKeys[i]);
 		}
 		
