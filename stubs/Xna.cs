@@ -6,7 +6,7 @@ namespace Microsoft.Xna.Framework.Input
 {
 	public enum Keys
 	{
-		Left = 37, Up = 38, Right = 39, Down = 40, S = 83, X = 88, Z = 90, LeftControl = 162
+		Enter = 13, Left = 37, Up = 38, Right = 39, Down = 40, S = 83, X = 88, Z = 90, LeftControl = 162
 	}
 	
 	public struct KeyboardState

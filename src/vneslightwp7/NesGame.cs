@@ -19,7 +19,7 @@ namespace vneslightwp7
 			nes = new NES();
 			input = new XnaInputHandler(nes, 0);
 			// A, B, Select, Start (a touch), Up, Down, Left, Right
-			int[] keys = { (int)Keys.X, (int)Keys.Z, (int)Keys.LeftControl, 13, (int)Keys.Up, (int)Keys.Down, (int)Keys.Left, (int)Keys.Right };
+			int[] keys = { (int)Keys.X, (int)Keys.Z, (int)Keys.LeftControl, (int)Keys.Enter, (int)Keys.Up, (int)Keys.Down, (int)Keys.Left, (int)Keys.Right };
 			for (int i = 0; i < keys.Length; i++)
 				input.mapKey(i, keys[i]);
 			nes.joy1 = input;

@@ -70,14 +70,14 @@ namespace vneslightwp7
             {
 				if (location.State == TouchLocationState.Pressed)
                 {
-                    // Any touch acts as key code 13; a press and release in the same frame leaves
+                    // Any touch acts as the Enter key; a press and release in the same frame leaves
                     // the state of whichever came last.
-                    allKeysState[13] = true;
+                    allKeysState[(int)Keys.Enter] = true;
                 }
                 else
                     if (location.State == TouchLocationState.Released)
                 {
-                    allKeysState[13] = false;
+                    allKeysState[(int)Keys.Enter] = false;
                 }
             }
 		}
